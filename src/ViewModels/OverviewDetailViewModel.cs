@@ -1,0 +1,22 @@
+using Xamarin.Forms;
+using DRARETRA.LU.ViewModels;
+using DRARETRA.LU.Models;
+using Plugin.Connectivity;
+using DRARETRA.LU.Helper;
+using DRARETRA.LU.Models.Entities;
+using DRARETRA.LU.Models.Charts.Entities;
+
+namespace DRARETRA.LU.ViewModels
+{
+    public class OverviewDetailViewModel : BaseViewModel
+    {
+
+
+        /// <summary>
+        /// Title is not set here, unlike the other page models.
+        /// </summary>
+        public OverviewDetailViewModel()
+        {
+        }
+    }
+}
