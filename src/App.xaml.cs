@@ -1,6 +1,5 @@
 using DRARETRA.LU.Models;
 using DRARETRA.LU.Models.Entities;
-using DRARETRA.LU.Resources;
 using DRARETRA.LU.Views;
 using Rg.Plugins.Popup.Pages;
 using System;

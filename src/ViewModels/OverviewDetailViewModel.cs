@@ -4,7 +4,6 @@ using DRARETRA.LU.Models;
 using Plugin.Connectivity;
 using DRARETRA.LU.Helper;
 using DRARETRA.LU.Models.Entities;
-using DRARETRA.LU.Models.Charts.Entities;
 
 namespace DRARETRA.LU.ViewModels
 {

@@ -98,6 +98,7 @@ namespace DRARETRA.LU.Models.WebServices
                             }
                             else
                             {
+                                usern.id = usertemp.id;
                                 resultUserCRUD = newdb.ModifyUser(usern);
                             }
     

@@ -8,7 +8,7 @@ namespace DRARETRA.LU.Models.WebServices.Helper
     public static class WSHelper
     {
 
-        public static string BASE_URL = "https://www.service.example/WS_DRARETRA/DRARETRA.asmx/";
+        public static string BASE_URL = System.Environment.GetEnvironmentVariable("WS_BASE_URL") ?? "https://www.service.example/WS_DRARETRA/DRARETRA.asmx/";
 
 
 

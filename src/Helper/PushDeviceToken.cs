@@ -1,0 +1,7 @@
+namespace DeviceTokenPushMessaging
+{
+    public interface PushDeviceToken
+    {
+        string GetDeviceToken();
+    }
+}
