@@ -47,7 +47,7 @@ namespace Device
         public override string ToString() => string.Join(Environment.NewLine, lines);
 
         /// <summary>The number of the first element whose text is this, or 0.</summary>
-        public int Find(string text) => elements.FindIndex(e => e.Text.Split(" (current tab)")[0].Trim('<', '>', '(', ')') == text
+        public int Find(string text) => elements.FindIndex(e => new[] { text, "<" + text + ">", "(" + text + ")", text + " (current tab)" }.Contains(e.Text)
             || e.Text.StartsWith(text + ":", StringComparison.Ordinal) || e.Text.StartsWith(text + " ", StringComparison.Ordinal)) + 1;
 
         /// <summary>Taps element N, or types the text into it when it is an entry.</summary>

@@ -37,7 +37,7 @@ namespace DRARETRA.LU.Tests
         {
             LogIn(password: "wrong");
 
-            WaitFor(() => Launcher.Alerts.Contains("Login Error"));
+            WaitFor(() => Launcher.Alerts.Contains("Login Error: Invalid credentials error during login"));
             Assert.IsType<LoginPage>(Shown);
             Assert.Null(new DBHelper().GetUser());
         }
@@ -70,7 +70,7 @@ namespace DRARETRA.LU.Tests
             {
                 LogIn();
 
-                WaitFor(() => Launcher.Alerts.Contains("Generic Error"));
+                WaitFor(() => Launcher.Alerts.Contains("Generic Error: Generic error, retry later."));
                 Assert.IsType<LoginPage>(Shown);
             }
             finally

@@ -59,6 +59,14 @@ namespace DRARETRA.LU.Tests
             Assert.True(screen.Act(screen.Find(text), input), $"No \"{text}\" on the screen:\n{screen}");
         }
 
+        /// <summary>The text of the file that the PDF reader on the screen shows.</summary>
+        protected static string ShownPdf()
+        {
+            var reader = Assert.IsType<PdfLocalReaderPage>(Shown);
+            var source = (UrlWebViewSource)((WebView)reader.Content).Source;
+            return File.ReadAllText(new Uri(source.Url).LocalPath);
+        }
+
         protected static void WaitFor(Func<bool> condition)
         {
             var until = DateTime.Now.AddSeconds(20);

@@ -70,7 +70,7 @@ namespace Android.App
 
         public static void Alert(string title, string message, string button)
         {
-            Alerts.Add(title);
+            Alerts.Add(title + ": " + message);
             Show($"Alert \"{title}\": {message} [{button}]");
         }
 
