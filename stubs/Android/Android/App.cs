@@ -29,9 +29,10 @@ namespace Android.App
         {
         }
 
-        public bool IsFinishing { get; private set; }
-
-        public void Finish() => IsFinishing = true;
+        /// <summary>Nothing keeps a back stack here, so there is nothing to leave.</summary>
+        public void Finish()
+        {
+        }
     }
 
     public class Application : Context
