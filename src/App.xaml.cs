@@ -23,6 +23,7 @@ namespace DRARETRA.LU
 
             DBHelper db = new DBHelper();
             User user = db.GetUser();
+            db.Dispose();
 
             // A missing stored user gives 0, which selects the login page below.
             int idUser = user != null ? Convert.ToInt32(user.idUtente) : 0;
@@ -74,7 +75,7 @@ namespace DRARETRA.LU
     {
         public static readonly BindableProperty ItemTemplateProperty =
             BindableProperty.Create("ItemTemplate", typeof(DataTemplate),
-                typeof(RepeaterView), null, BindingMode.OneWay);
+                typeof(RepeaterView), null, BindingMode.OneWay, null, ItemsChanged);
 
         public static readonly BindableProperty ItemsSourceProperty =
             BindableProperty.Create("ItemsSource", typeof(ICollection),
@@ -101,8 +102,6 @@ namespace DRARETRA.LU
         {
             View view = null;
 
-            // ItemTemplate must be set before ItemsSource, because children are built only when
-            // the source changes.
             if (ItemTemplate != null)
             {
                 var content = ItemTemplate.CreateContent();
@@ -121,12 +120,12 @@ namespace DRARETRA.LU
             if (repeater == null)
                 return;
 
-            // Children are rebuilt only when ItemsSource is replaced. ICollection raises no change
-            // events, so editing the same collection does not refresh the list.
+            // Children are rebuilt only when ItemsSource or ItemTemplate is replaced. ICollection
+            // raises no change events, so editing the same collection does not refresh the list.
             repeater.Children.Clear();
 
-            var items = (ICollection)newValue;
-            if (items == null)
+            var items = repeater.ItemsSource;
+            if (items == null || repeater.ItemTemplate == null)
                 return;
 
             foreach (var item in items)

@@ -150,6 +150,7 @@ namespace DRARETRA.LU.Models
                     }
                     else
                     {
+                        doc.id = GetDocumentById(System.Convert.ToInt32(doc.idDocumento)).id;
                         bool res = ModifyDocument(doc);
                     }
                     count++;

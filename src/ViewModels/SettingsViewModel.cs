@@ -12,7 +12,7 @@ using Rg.Plugins.Popup.Extensions;
 
 namespace DRARETRA.LU.ViewModels
 {
-    public class SettingsViewModel : BaseViewModel
+    public class SettingsViewModel : BaseViewModel, INotifyPropertyChanged
     {
         string version;
         public string Version
@@ -21,7 +21,7 @@ namespace DRARETRA.LU.ViewModels
             set
             {
                 version = value;
-                PropertyChanged.Invoke(this, new PropertyChangedEventArgs("version"));
+                PropertyChanged.Invoke(this, new PropertyChangedEventArgs("Version"));
             }
         }
 
@@ -36,7 +36,7 @@ namespace DRARETRA.LU.ViewModels
             set
             {
                 navigation = value;
-                PropertyChanged.Invoke(this, new PropertyChangedEventArgs("navigation"));
+                PropertyChanged.Invoke(this, new PropertyChangedEventArgs("Navigation"));
             }
         }
         /// <summary>

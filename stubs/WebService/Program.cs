@@ -1,7 +1,6 @@
 // Stand-in for the fund's web service: serves ws01 (ControlloLogin), ws02 (FineSincronizzazione)
 // and ws05 (GetPDF) under /WS_DRARETRA/DRARETRA.asmx/, from the accounts in accounts.json and the
-// PDF files in Documents/ beside it. Credentials arrive encrypted by the app's Crypt, in the query
-// as it was sent.
+// PDF files in Documents/ beside it. Credentials arrive encrypted by the app's Crypt.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -64,17 +63,8 @@ namespace WebService
             return app;
         }
 
-        /// <summary>The query's parameters as they were sent, with nothing decoded.</summary>
-        static Dictionary<string, string> Query(HttpRequest request)
-        {
-            var parameters = new Dictionary<string, string>();
-            foreach (var pair in request.QueryString.Value?.TrimStart('?').Split('&') ?? Array.Empty<string>())
-            {
-                var parts = pair.Split('=', 2);
-                parameters[parts[0]] = parts.Length > 1 ? parts[1] : "";
-            }
-            return parameters;
-        }
+        /// <summary>The query's parameters, decoded.</summary>
+        static Dictionary<string, string> Query(HttpRequest request) => request.Query.ToDictionary(p => p.Key, p => p.Value.ToString());
 
         sealed record Document(string idDocumento, string titolo, string descrizione, string dataIns, string dataMod, string versione, string file);
 

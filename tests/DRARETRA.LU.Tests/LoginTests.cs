@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Android.App;
 using DRARETRA.LU.Models;
+using DRARETRA.LU.Models.Entities;
 using DRARETRA.LU.Models.WebServices.Helper;
 using DRARETRA.LU.Views;
 using Xunit;
@@ -30,6 +32,36 @@ namespace DRARETRA.LU.Tests
             var served = Path.Combine(AppContext.BaseDirectory, "Documents", "Quarterly_Report_Q3_2026.pdf");
             Assert.Equal(File.ReadAllBytes(served), Convert.FromBase64String(documents[0].stringaPDF));
             Assert.Equal("17", new DBHelper().GetUser().idUtente);
+        }
+
+        [Fact]
+        public void DocumentWhosePdfFailsShowsGenericErrorAndIsNotStored()
+        {
+            var pdf = Path.Combine(AppContext.BaseDirectory, "Documents", "NAV_Statement_October_2026.pdf");
+            File.Move(pdf, pdf + ".away");
+            try
+            {
+                LogIn();
+
+                WaitFor(() => Launcher.Alerts.Contains("Generic Error: Generic error, retry later."));
+                Assert.IsType<LoginPage>(Shown);
+                Assert.Empty(new DBHelper().GetDocuments());
+            }
+            finally
+            {
+                File.Move(pdf + ".away", pdf);
+            }
+        }
+
+        [Fact]
+        public void StoredDocumentTakesTheSyncedOneWithItsIdDocumento()
+        {
+            var db = new DBHelper();
+            db.CreateDocuments(new List<Document> { new Document { idDocumento = "101", titolo = "Q2" } });
+
+            db.CreateDocuments(new List<Document> { new Document { idDocumento = "101", titolo = "Q3" } });
+
+            Assert.Equal(new[] { "Q3" }, db.GetDocuments().Select(d => d.titolo));
         }
 
         [Fact]

@@ -8,6 +8,7 @@ using DRARETRA.LU.Models.Entities;
 using DRARETRA.LU.ViewModels;
 using DRARETRA.LU.Views;
 using Rg.Plugins.Popup.Services;
+using Xamarin.Forms;
 using Xunit;
 
 namespace DRARETRA.LU.Tests
@@ -128,6 +129,17 @@ namespace DRARETRA.LU.Tests
 
             var screen = Screen.ToString();
             Assert.All(new KeyFactViewModel().KeyFacts, fact => Assert.Contains(fact.Title + Environment.NewLine + fact.Description, screen));
+        }
+
+        [Fact]
+        public void ListIsBuiltWhenItsTemplateComesAfterItsItems()
+        {
+            Launch();
+            var list = Launcher.Run(() => new RepeaterView { ItemsSource = new KeyFactViewModel().KeyFacts });
+
+            Launcher.Run(() => list.ItemTemplate = new DataTemplate(() => new Label()));
+
+            Assert.Equal(new KeyFactViewModel().KeyFacts.Count, list.Children.Count);
         }
 
         [Fact]

@@ -1,3 +1,5 @@
+using System.Net;
+
 namespace DRARETRA.LU.Models.WebServices
 {
     public class ControlloLoginWS
@@ -29,7 +31,7 @@ namespace DRARETRA.LU.Models.WebServices
 
         public override string ToString()
         {
-            string ret = $"?a={this.user}&b={this.pass}&c={this.idDispositivo}&d={this.piattaforma}&e={this.modello}&f={this.serialNumber}&g={this.sistemaOperativo}&h={this.versioneSO}&i={this.versioneSW}&j={this.impostazioni}&k={this.deviceToken}&l={this.dataSyncDal}&m={this.targetNotifiche}";
+            string ret = $"?a={WebUtility.UrlEncode(this.user)}&b={WebUtility.UrlEncode(this.pass)}&c={WebUtility.UrlEncode(this.idDispositivo)}&d={WebUtility.UrlEncode(this.piattaforma)}&e={WebUtility.UrlEncode(this.modello)}&f={WebUtility.UrlEncode(this.serialNumber)}&g={WebUtility.UrlEncode(this.sistemaOperativo)}&h={WebUtility.UrlEncode(this.versioneSO)}&i={WebUtility.UrlEncode(this.versioneSW)}&j={WebUtility.UrlEncode(this.impostazioni)}&k={WebUtility.UrlEncode(this.deviceToken)}&l={WebUtility.UrlEncode(this.dataSyncDal)}&m={WebUtility.UrlEncode(this.targetNotifiche)}";
             return ret;
 
         }

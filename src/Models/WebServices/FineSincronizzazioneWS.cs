@@ -1,3 +1,5 @@
+using System.Net;
+
 namespace DRARETRA.LU.Models.WebServices
 {
     public class FineSincronizzazioneWS
@@ -20,7 +22,7 @@ namespace DRARETRA.LU.Models.WebServices
 
         public override string ToString()
         {
-            string ret = $"?a={this.user}&b={this.pass}&c={this.idDispositivo}&d={this.dataSyncAl}";
+            string ret = $"?a={WebUtility.UrlEncode(this.user)}&b={WebUtility.UrlEncode(this.pass)}&c={WebUtility.UrlEncode(this.idDispositivo)}&d={WebUtility.UrlEncode(this.dataSyncAl)}";
             return ret;
 
         }

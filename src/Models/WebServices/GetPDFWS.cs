@@ -1,3 +1,5 @@
+using System.Net;
+
 namespace DRARETRA.LU.Models.WebServices
 {
     public class GetPDFWS
@@ -19,7 +21,7 @@ namespace DRARETRA.LU.Models.WebServices
 
             public override string ToString()
             {
-                string ret = $"?a={this.user}&b={this.pass}&c={this.idDispositivo}&d={this.idDocumento}";
+                string ret = $"?a={WebUtility.UrlEncode(this.user)}&b={WebUtility.UrlEncode(this.pass)}&c={WebUtility.UrlEncode(this.idDispositivo)}&d={WebUtility.UrlEncode(this.idDocumento)}";
                 return ret;
 
             }

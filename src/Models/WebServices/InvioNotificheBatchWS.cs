@@ -1,3 +1,5 @@
+using System.Net;
+
 namespace DRARETRA.LU.Models.WebServices
 {
    public class InvioNotificheBatchWS
@@ -18,7 +20,7 @@ namespace DRARETRA.LU.Models.WebServices
 
         public override string ToString()
         {
-            string ret = $"?a={this.user}&b={this.pass}";
+            string ret = $"?a={WebUtility.UrlEncode(this.user)}&b={WebUtility.UrlEncode(this.pass)}";
             return ret;
 
         }

@@ -55,7 +55,7 @@ namespace DRARETRA.LU.Models.WebServices
                     targetNotifiche = clienti
                 };
 
-                LogMessage.Write("URLParameters: " + controlloLoginWS.ToString().Replace("&b=" + controlloLoginWS.pass + "&", "&b=***&"));
+                LogMessage.Write("URLParameters: " + controlloLoginWS.ToString().Replace("&b=" + System.Net.WebUtility.UrlEncode(controlloLoginWS.pass) + "&", "&b=***&"));
 
                 string URL = String.Format("{0}{1}{2}", WSHelper.BASE_URL, ControlloLoginWS.URL, controlloLoginWS.ToString());
 
@@ -149,6 +149,11 @@ namespace DRARETRA.LU.Models.WebServices
 
 
                                     }
+                                    else
+                                    {
+                                        await SetMessageAsync("General");
+                                        return;
+                                    }
 
                                     index++;
                                 }
@@ -175,7 +180,7 @@ namespace DRARETRA.LU.Models.WebServices
 
                                 };
 
-                                DRARETRA.LU.Helper.LogMessage.Write("URLParameters FineSync: " + fineSincronizzazioneWS.ToString().Replace("&b=" + fineSincronizzazioneWS.pass + "&", "&b=***&"));
+                                DRARETRA.LU.Helper.LogMessage.Write("URLParameters FineSync: " + fineSincronizzazioneWS.ToString().Replace("&b=" + System.Net.WebUtility.UrlEncode(fineSincronizzazioneWS.pass) + "&", "&b=***&"));
 
                                 string URLFS = String.Format("{0}{1}{2}", WSHelper.BASE_URL, FineSincronizzazioneWS.URL, fineSincronizzazioneWS.ToString());
 
