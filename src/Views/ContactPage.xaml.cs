@@ -18,24 +18,24 @@ namespace DRARETRA.LU.Views
         void OpenPhone_Clicked(object sender, EventArgs e)
         {
             var param = (e as TappedEventArgs).Parameter;
-            string nomefile = Convert.ToString(param);
+            string phone = Convert.ToString(param);
             // Spaces are removed before dialing, so "+39 02 123" becomes "tel:+3902123".
-            Device.OpenUri(new Uri("tel:" + nomefile.Replace(" ", "")));
+            Device.OpenUri(new Uri("tel:" + phone.Replace(" ", "")));
         }
 
         void OpenEmail_Clicked(object sender, EventArgs e)
         {
             var param = (e as TappedEventArgs).Parameter;
-            string nomefile = Convert.ToString(param);
+            string email = Convert.ToString(param);
             // The address is appended unchanged after mailto:.
-            Device.OpenUri(new Uri("mailto:" + nomefile));
+            Device.OpenUri(new Uri("mailto:" + email));
         }
 
 
         async void OpenMap_Clicked(object sender, EventArgs e)
         {
             var param = (e as TappedEventArgs).Parameter;
-            // The parameter is a title, not a file name. It is logged and then passed to MapsPage.
+            // The parameter is the contact's title. It is logged and then passed to MapsPage.
             string title = Convert.ToString(param);
             LogMessage.Write("Titolo cliccato: " + title, null);
             await Navigation.PushModalAsync(new NavigationPage(new MapsPage(title)));

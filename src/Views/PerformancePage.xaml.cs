@@ -42,12 +42,9 @@ namespace DRARETRA.LU.Views
 
             ISaveFile save = DependencyService.Get<ISaveFile>();
 
-            string file;
             // stringaPDF holds the PDF as Base64. Invalid Base64 throws FormatException before
             // anything is written.
-            string filenameWithPath = await save.SaveFiles(document.titolo + ".pdf", Convert.FromBase64String(document.stringaPDF));
-
-            file = filenameWithPath;
+            string file = await save.SaveFiles(document.titolo + ".pdf", Convert.FromBase64String(document.stringaPDF));
 
 
             // The saved file is read back, and that copy under the Personal folder is what gets
@@ -83,8 +80,8 @@ namespace DRARETRA.LU.Views
             file = publicFolderFilename;
 
 
-            var server = DependencyService.Get<IShare>();
-            await server.Show(document.titolo, document.titolo, file);
+            var share = DependencyService.Get<IShare>();
+            await share.Show(document.titolo, document.titolo, file);
         }
 
     }
