@@ -44,9 +44,9 @@ namespace DRARETRA.LU.Models
         public User GetUser()
         {
             // Returns the first user row, or null when none is stored.
-            TableQuery<User> db = database.Table<User>();
+            TableQuery<User> users = database.Table<User>();
 
-            foreach (User item in db)
+            foreach (User item in users)
             {
                 return item;
             }

@@ -56,17 +56,17 @@ namespace DRARETRA.LU.Models.WebServices.Helper
 
 
             UTF8Encoding encoding = new UTF8Encoding();
-            byte[] byte1 = encoding.GetBytes(jsonContent);
+            byte[] body = encoding.GetBytes(jsonContent);
 
 
-            request.ContentLength = byte1.Length;
+            request.ContentLength = body.Length;
             request.ContentType = @"application/json";
 
 
 
             using (Stream writeStream = request.GetRequestStream())
             {
-                writeStream.Write(byte1, 0, byte1.Length);
+                writeStream.Write(body, 0, body.Length);
             }
             long length = 0;
             try
