@@ -63,7 +63,7 @@ namespace DRARETRA.LU.Models.WebServices
 
                 if(result == "ERR")
                 {
-                    result = JsonConvert.SerializeObject(new ControlloLoginResponse() { esito = "ERR" });
+                    result = JsonConvert.SerializeObject(new ControlloLoginResponse() { esito = ControlloLoginResponse.RESPONSE_ERROR });
                 }
 
 
@@ -78,8 +78,7 @@ namespace DRARETRA.LU.Models.WebServices
                     switch (esito)
                     {   
                         case ControlloLoginResponse.RESPONSE_POSITIVE:
-                            DBHelper newdb;
-                            newdb = new DBHelper();
+                            DBHelper newdb = new DBHelper();
                             usern = new User()
                             {
 
@@ -188,7 +187,7 @@ namespace DRARETRA.LU.Models.WebServices
 
                                 if (resultFS == "ERR")
                                 {
-                                    resultFS = JsonConvert.SerializeObject(new Response.FineSincronizzazioneResponse() { esito = "KO" });
+                                    resultFS = JsonConvert.SerializeObject(new Response.FineSincronizzazioneResponse() { esito = Response.FineSincronizzazioneResponse.RESPONSE_NEGATIVE });
                                 }
 
                                 if (!string.IsNullOrEmpty(resultFS))
